@@ -43,8 +43,6 @@ public class Menu_GUI : UnityEngine.MonoBehaviour
     
     public Menu_GUI()
     {
-        this.SW = UnityEngine.Screen.width;
-        this.SH = UnityEngine.Screen.height;
     }
     
     static Menu_GUI()
@@ -53,6 +51,8 @@ public class Menu_GUI : UnityEngine.MonoBehaviour
     
     public virtual void  Start()
     {
+        this.SW = UnityEngine.Screen.width;
+        this.SH = UnityEngine.Screen.height;
         this.getValueFromDb();
     }
     
@@ -113,7 +113,7 @@ public class Menu_GUI : UnityEngine.MonoBehaviour
     
     public virtual void  setWidth()
     {
-        // The track size comes from the screen size read in the constructor. A resize after that
+        // The track size comes from the screen size read in Start. A resize after that
         // is not picked up.
         this.backstyle.fixedHeight = this.SH * 0.04f;
         this.backstyle.fixedWidth = this.SW * 0.39f;

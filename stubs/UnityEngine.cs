@@ -37,7 +37,20 @@ namespace UnityEngine
 
     public enum KeyCode { Escape }
 
-    public static class Screen { public static int width, height; }
+    public static class Screen
+    {
+        static int w, h;
+        public static int width { get { return Read(w); } set { w = value; } }
+        public static int height { get { return Read(h); } set { h = value; } }
+
+        // As in the engine, the screen may not be read while a MonoBehaviour is being built.
+        static int Read(int value)
+        {
+            if (new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod() is System.Reflection.ConstructorInfo c && c.DeclaringType.IsSubclassOf(typeof(MonoBehaviour))))
+                throw new InvalidOperationException("Screen may not be read from a MonoBehaviour constructor; read it in Awake or Start");
+            return value;
+        }
+    }
 
     public static class Input
     {
