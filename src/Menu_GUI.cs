@@ -121,7 +121,6 @@ public class Menu_GUI : UnityEngine.MonoBehaviour
     
     public virtual void  OnGUI()
     {
-        bool checkValue = true;
         int time = UnityEngine.PlayerPrefs.GetInt("time", 0);
         this.headingStyle.fontSize = (int)(this.SW * 0.03f);
         this.bodyStyle.fontSize = (int)(this.SW * 0.02f);
@@ -171,7 +170,7 @@ public class Menu_GUI : UnityEngine.MonoBehaviour
             this.auto = UnityEngine.GUI.Toggle(new UnityEngine.Rect(this.SW * 0.4f, this.SH * 0.48f, this.SW * 0.04f, this.SH * 0.06f), this.auto, string.Empty, this.autoStyle);
             // The auto toggle is handled first. Clearing it forces manual on, so the two are never
             // both off after this step.
-            if (this.auto == checkValue)
+            if (this.auto)
             {
                 this.manual = !this.auto;
             }
@@ -183,7 +182,7 @@ public class Menu_GUI : UnityEngine.MonoBehaviour
             this.manual = UnityEngine.GUI.Toggle(new UnityEngine.Rect(this.SW * 0.7f, this.SH * 0.48f, this.SW * 0.04f, this.SH * 0.06f), this.manual, string.Empty, this.manualStyle);
             // This mirrors the auto step after the manual toggle. Because it runs last, clicking
             // manual off turns auto back on.
-            if (this.manual == checkValue)
+            if (this.manual)
             {
                 this.auto = !this.manual;
             }
