@@ -41,14 +41,6 @@ public class Menu_GUI : UnityEngine.MonoBehaviour
     private bool manual;
     public UnityEngine.GUISkin skin;
     
-    public Menu_GUI()
-    {
-    }
-    
-    static Menu_GUI()
-    {
-    }
-    
     public virtual void  Start()
     {
         this.SW = UnityEngine.Screen.width;
@@ -219,9 +211,5 @@ public class Menu_GUI : UnityEngine.MonoBehaviour
         {
             this.bg.texture = null;
         }
-    }
-    
-    public virtual void  Main()
-    {
     }
 }
