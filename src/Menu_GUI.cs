@@ -1,5 +1,3 @@
-[System.Serializable]
-
 public class Menu_GUI : UnityEngine.MonoBehaviour
 {
     public UnityEngine.GUIStyle aboutStyle;
@@ -10,13 +8,10 @@ public class Menu_GUI : UnityEngine.MonoBehaviour
     public UnityEngine.GUIStyle backstyle;
     public UnityEngine.GUIStyle thumbstyle1;
     public UnityEngine.GUIStyle backstyle1;
-    [System.NonSerialized]
     public static bool isQuit;
-    [System.NonSerialized]
     public static bool isAbout;
     public UnityEngine.GUITexture bg;
     public UnityEngine.GUIStyle barImage;
-    [System.NonSerialized]
     public static bool isAboutPress;
     private UnityEngine.Texture about;
     public UnityEngine.Texture texQuitBG;
